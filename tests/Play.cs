@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// The engine is global, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+    // A fresh install: no stored progress, the game launched as the player starts it.
+    public static void FreshLaunch()
+    {
+        File.Delete("PlayerPrefs.txt");
+        CarSelection.bus_number = 0;
+        Player.Launch();
+    }
+
+    // Types the actions into the started game and returns what it printed.
+    public static string Run(params string[] actions)
+    {
+        var output = new StringWriter();
+        Console.SetOut(output);
+        foreach (var action in actions) Player.Run(action);
+        return output.ToString();
+    }
+
+    public static bool Shows(string name) => GameObject.Find(name) != null;
+}
