@@ -134,6 +134,7 @@ public class GamePlay_5 : MonoBehaviour
             AdManager.VideoAds();
         }
         gameStop = false;
+        Time.timeScale = 1;
         Application.LoadLevel("MainMenu");
     }//end home
 
@@ -145,6 +146,7 @@ public class GamePlay_5 : MonoBehaviour
             AdManager.VideoAds();
         }
         gameStop = false;
+        Time.timeScale = 1;
         Application.LoadLevel("LevelSelection");
     }
 
