@@ -78,8 +78,10 @@ public static class Player
         Wake();
     }
 
-    static bool Live(MonoBehaviour script) =>
-        script.enabled && script.awake && script.gameObject.activeInHierarchy && GameObject.scene.Contains(script.gameObject);
+    static bool InActiveObject(MonoBehaviour script) =>
+        script.gameObject.activeInHierarchy && GameObject.scene.Contains(script.gameObject);
+
+    static bool Live(MonoBehaviour script) => script.enabled && script.awake && InActiveObject(script);
 
     static MonoBehaviour[] Scripts() => GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
 
@@ -87,7 +89,7 @@ public static class Player
     internal static void Wake()
     {
         foreach (var script in Scripts())
-            if (!script.awake && script.gameObject.activeInHierarchy && GameObject.scene.Contains(script.gameObject))
+            if (!script.awake && InActiveObject(script))
             {
                 script.awake = true;
                 script.Call("Awake");
