@@ -13,7 +13,7 @@ public class CarSelection : MonoBehaviour
     public static int bus_number = 0;
     void Awake()
     {
-        GameObject car = (GameObject)Instantiate(carEnv);
+        Instantiate(carEnv);
 
         if (first)
         {
@@ -26,7 +26,7 @@ public class CarSelection : MonoBehaviour
     // Use this for initialization
     void Start () 
     {
-        gameplay = gameplay = GameObject.Find("GamePlay");
+        gameplay = GameObject.Find("GamePlay");
         setScene();
     }
 	

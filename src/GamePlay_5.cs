@@ -24,7 +24,7 @@ public class GamePlay_5 : MonoBehaviour
 
     void Awake()
     {
-        GameObject env = (GameObject)Instantiate(Env);
+        Instantiate(Env);
     }
 
     void Start()

@@ -109,8 +109,8 @@ public class IAPManager : MonoBehaviour, IStoreListener
             if (SceneManager.GetActiveScene().buildIndex == 1)
 
             {
-                UnityEngine.GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().CheckForBanner();
-                UnityEngine.GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().AdsPurchased();
+                GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().CheckForBanner();
+                GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().AdsPurchased();
             }
         }
         else
@@ -130,7 +130,7 @@ public class IAPManager : MonoBehaviour, IStoreListener
 
         if (SceneManager.GetActiveScene().buildIndex == 1)
         {
-            UnityEngine.GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().AdsNotPurchased();
+            GameObject.FindWithTag("mainmenu").GetComponent<MainMenuScript>().AdsNotPurchased();
         }
     }
     #endregion

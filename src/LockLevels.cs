@@ -13,8 +13,7 @@ public class LockLevels : MonoBehaviour
 		print ("here "+PlayerPrefs.GetInt ("isFirst"));
 		// GetInt returns 0 for a missing key, so a fresh install reads 0 here and runs the setup
 		// block.
-		int x = PlayerPrefs.GetInt ("isFirst");
-		if (x == 0)//or is null
+		if (PlayerPrefs.GetInt ("isFirst") == 0)//or is null
 		{
 		PlayerPrefs.SetInt ("Truck2", 1);
 		PlayerPrefs.SetInt ("Truck3", 1);
