@@ -3,7 +3,6 @@ using UnityEngine;
 public class coins : MonoBehaviour
 {
 
-    public coins() { }//end coins
     // Use this for initialization
     void Start ()
     {

@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 public class splash : MonoBehaviour
 {
     // Use this for initialization
-    public splash() { }
     void Start()
     {
         Time.timeScale = 1;
