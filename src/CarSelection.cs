@@ -10,7 +10,7 @@ public class CarSelection : MonoBehaviour
     public GameObject carEnv;
     public bool first=true;
     float health = 1.0f;
-    public static int bus_number = 0;
+    public static int truck_number = 0;
     void Awake()
     {
         Instantiate(carEnv);
@@ -37,7 +37,7 @@ public class CarSelection : MonoBehaviour
     }
 
     // to set truck positions in this secene
-    public void setPositionOfBuses()
+    public void setPositionOfTrucks()
     {
         print(GameManager.Instance.truck_position.x + " " + GameManager.Instance.truck_position.y + " " + GameManager.Instance.truck_position.z);
         print("setting positios");
@@ -51,26 +51,26 @@ public class CarSelection : MonoBehaviour
     {
 
         CashEarnedText.GetComponent<Text>().text = string.Empty + PlayerPrefs.GetInt("Cash_Earned");
-        AllBusesOff();
-        setPositionOfBuses();
+        AllTrucksOff();
+        setPositionOfTrucks();
         AllRateImagesOff();
         btn_Play.SetActive(false);
 
-        switch (bus_number)
+        switch (truck_number)
         {
             case 0:
                 
-                print(bus_number);
+                print(truck_number);
                 btn_buy.SetActive(false);
                 Trucks.transform.GetChild(0).gameObject.SetActive(true);
                 Lock.SetActive(false);
                 selected_truck = 0;
                 GameManager.Instance.selected_Truck = 0;
                 btn_Play.SetActive(true);
-                print("in switch 0" + bus_number);
+                print("in switch 0" + truck_number);
                 break;
             case 1:
-                print(bus_number);
+                print(truck_number);
                 Trucks.transform.GetChild(1).gameObject.SetActive(true);
                 print("db truck2: "+PlayerPrefs.GetInt("Truck2"));
                 if (PlayerPrefs.GetInt("Truck2") == 1)
@@ -91,10 +91,10 @@ public class CarSelection : MonoBehaviour
                     RateImage1.SetActive(true);
                     RateImage2.SetActive(false);
                 }
-                print("in switch 1" + bus_number);
+                print("in switch 1" + truck_number);
                 break;
             case 2:
-                print(bus_number);
+                print(truck_number);
                 Trucks.transform.GetChild(2).gameObject.SetActive(true);
                 print("db b3" + PlayerPrefs.GetInt("Truck3"));
                 if (PlayerPrefs.GetInt("Truck3") == 1)
@@ -116,15 +116,15 @@ public class CarSelection : MonoBehaviour
                     RateImage1.SetActive(false);
                     RateImage2.SetActive(true);
                 }
-                print("in switch 2" + bus_number);
+                print("in switch 2" + truck_number);
                 break;
 
         }//end switch
     }
 
 
-    // function to turn off all buses
-    void AllBusesOff()
+    // function to turn off all trucks
+    void AllTrucksOff()
     {
         print("in buses off function");
         for (int i = 0; i < Trucks.transform.childCount; i++)
@@ -163,12 +163,12 @@ public class CarSelection : MonoBehaviour
     //back btn function
     public void Btn_Back_Click()
     {
-        bus_number--;
-        print("in btn back click " + bus_number);
-        if (bus_number < 0)
+        truck_number--;
+        print("in btn back click " + truck_number);
+        if (truck_number < 0)
         {
 
-            bus_number = 2;
+            truck_number = 2;
         }
         setScene();
     }
@@ -176,11 +176,11 @@ public class CarSelection : MonoBehaviour
     //btn next derived
     public void Btn_Next_Click()
     {
-        bus_number++;
-        print("In btn next click " + bus_number);
-        if(bus_number > 2)
+        truck_number++;
+        print("In btn next click " + truck_number);
+        if(truck_number > 2)
         {
-            bus_number = 0;
+            truck_number = 0;
         }
         setScene();
     }
@@ -189,13 +189,13 @@ public class CarSelection : MonoBehaviour
     {
 
         print("in btn buy");
-        print("selected car is: " + bus_number);
-        if (bus_number==1 && PlayerPrefs.GetInt("Cash_Earned") < 1000)
+        print("selected car is: " + truck_number);
+        if (truck_number==1 && PlayerPrefs.GetInt("Cash_Earned") < 1000)
         {
             print("dont have enouygh cash to buy this car");
             messgae_image.SetActive(true);
         }
-       else if (bus_number == 1 && PlayerPrefs.GetInt("Cash_Earned") >= 1000)
+       else if (truck_number == 1 && PlayerPrefs.GetInt("Cash_Earned") >= 1000)
         {
             PlayerPrefs.SetInt("Cash_Earned", PlayerPrefs.GetInt("Cash_Earned") - 1000);
             PlayerPrefs.SetInt("Truck2", 0);
@@ -205,12 +205,12 @@ public class CarSelection : MonoBehaviour
            
         }
 
-       else if (bus_number == 2 && PlayerPrefs.GetInt("Cash_Earned") < 2000)
+       else if (truck_number == 2 && PlayerPrefs.GetInt("Cash_Earned") < 2000)
        {
             print("dont have enouygh cash to buy this car");
             messgae_image.SetActive(true);
         }
-       else if (bus_number == 2 && PlayerPrefs.GetInt("Cash_Earned") >= 2000)
+       else if (truck_number == 2 && PlayerPrefs.GetInt("Cash_Earned") >= 2000)
         {
             PlayerPrefs.SetInt("Cash_Earned", PlayerPrefs.GetInt("Cash_Earned") - 2000);
             PlayerPrefs.SetInt("Truck3", 0);

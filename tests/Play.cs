@@ -11,7 +11,7 @@ static class Play
     public static void FreshLaunch()
     {
         File.Delete("PlayerPrefs.txt");
-        CarSelection.bus_number = 0;
+        CarSelection.truck_number = 0;
         Player.Launch();
     }
 
