@@ -9,8 +9,7 @@ public class LevelTests
     // From a fresh launch through the menus into the level, with the level and truck opened by a test's own flags.
     static GamePlay_5 Level(int level, int truck = 1)
     {
-        Play.FreshLaunch();
-        Play.Run("wait 2", "click Btn_Play", "wait 0.1");
+        Play.TruckSelection();
         PlayerPrefs.SetInt("Level" + level, 0);
         PlayerPrefs.SetInt("Truck" + truck, 0);
         for (int i = 1; i < truck; i++) Play.Run("click btn_next");

@@ -15,6 +15,13 @@ static class Play
         Player.Launch();
     }
 
+    // A fresh launch, through the splash and the menu's play button into truck selection.
+    public static void TruckSelection()
+    {
+        FreshLaunch();
+        Run("wait 2", "click Btn_Play", "wait 0.1");
+    }
+
     // Types the actions into the started game and returns what it printed.
     public static string Run(params string[] actions)
     {

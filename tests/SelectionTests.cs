@@ -5,19 +5,14 @@ using Xunit;
 
 public class SelectionTests
 {
-    static void TruckSelection()
-    {
-        Play.FreshLaunch();
-        Play.Run("wait 2", "click Btn_Play", "wait 0.1");
-    }
-
     static (bool, bool, bool) LockBuyPlay() => (Play.Shows("Lock"), Play.Shows("btn_buy"), Play.Shows("btn_Play"));
 
     [Fact]
     public void NextAndBackCycleTheTrucksAndLockedOnesShowLockAndBuy()
     {
-        TruckSelection();
-        Assert.Equal((true, false, false, true), (Play.Shows("Truck1"), Play.Shows("Lock"), Play.Shows("btn_buy"), Play.Shows("btn_Play")));
+        Play.TruckSelection();
+        Assert.True(Play.Shows("Truck1"));
+        Assert.Equal((false, false, true), LockBuyPlay());
         Play.Run("click btn_back");
         Assert.Equal((true, true, false), (Play.Shows("Truck3"), Play.Shows("RateImage2"), Play.Shows("RateImage1")));
         Assert.Equal((true, true, false), LockBuyPlay());
@@ -29,7 +24,7 @@ public class SelectionTests
     [Fact]
     public void BuyingTakesThePriceOrShowsTheMessage()
     {
-        TruckSelection();
+        Play.TruckSelection();
         PlayerPrefs.SetInt("Cash_Earned", 2000);
         Play.Run("click btn_next", "click btn_buy", "wait 0.1");
         Assert.Equal((0, 1000), (PlayerPrefs.GetInt("Truck2"), PlayerPrefs.GetInt("Cash_Earned")));
@@ -38,7 +33,8 @@ public class SelectionTests
 
         Play.Run("click btn_next", "click btn_buy");
         Assert.Equal((1, 1000), (PlayerPrefs.GetInt("Truck3"), PlayerPrefs.GetInt("Cash_Earned")));
-        Assert.Equal((true, true, true, false), (Play.Shows("messgae_image"), Play.Shows("Lock"), Play.Shows("btn_buy"), Play.Shows("btn_Play")));
+        Assert.True(Play.Shows("messgae_image"));
+        Assert.Equal((true, true, false), LockBuyPlay());
         Play.Run("click btn_ok");
         Assert.False(Play.Shows("messgae_image"));
     }
@@ -46,7 +42,7 @@ public class SelectionTests
     [Fact]
     public void PlayAndBackShowAnAdWhileAdsAreOn()
     {
-        TruckSelection();
+        Play.TruckSelection();
         Assert.Contains("interstitial", Play.Run("click btn_Play"));
         Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
         Assert.Contains("interstitial", Play.Run("wait 0.1", "click btn_back"));
@@ -60,7 +56,7 @@ public class SelectionTests
     [Fact]
     public void ACollisionFlashesTheDamageForASecondButLuggageDoesNot()
     {
-        TruckSelection();
+        Play.TruckSelection();
         var damage = GameObject.Find("Truck_Damage").GetComponent<Image>();
         Play.Run("hit CarSelection btn_next");
         Assert.True(damage.enabled);
@@ -73,7 +69,7 @@ public class SelectionTests
     [Fact]
     public void OpenLevelsAreUsableAndLockedOnesAreNot()
     {
-        TruckSelection();
+        Play.TruckSelection();
         PlayerPrefs.SetInt("Level3", 0);
         Play.Run("click btn_Play", "wait 0.1");
         Assert.Equal((false, true), (Play.Shows("Lock3"), GameObject.Find("Btn3").GetComponent<Button>().interactable));
